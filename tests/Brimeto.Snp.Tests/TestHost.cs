@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Brimeto.Snp.Stubs;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Brimeto.Snp.Tests
+{
+    /// <summary>The host's part for the tests, and a callback object that records what reaches it.</summary>
+    static class TestHost
+    {
+        public static void Devices(LINKLAYERTYPES linkLayer, params string[] ports)
+        {
+            SnpHost.Register();
+            SnpHost.Devices[linkLayer] = ports.Select(port => new SnpDevicePortInfo { sPort = port, sDevicePath = @"\\.\" + port, sDescription = port + " device" }).ToList();
+        }
+
+        public static void Fails(RETURN_CODES code, Action call)
+        {
+            Assert.Equal((int)code, Assert.Throws<COMException>(call).ErrorCode);
+        }
+    }
+
+    [ComVisible(true)]
+    public class Recorder : ISNPCallback, ISNPResponseCallback, IFICallback
+    {
+        public readonly List<string> Events = new List<string>();
+        public readonly List<byte[]> Received = new List<byte[]>();
+
+        public void NotificationEvent(NOTIFICATIONEVENTS neEvent, string pInfo) => Events.Add(neEvent + " " + pInfo);
+        public void SNPErrorEvent(ERROREVENTS eeError, string pInfo) => Events.Add(eeError + " " + pInfo);
+        public void SNPResponseEvent(NOTIFICATIONEVENTS eEvent, int FIName, int FISerial) => Events.Add("response " + eEvent + " " + (FUNCTIONINTERFACES)FIName + " " + FISerial);
+
+        public void DataReceivedEvent(int nLength, byte[] arrayData, byte SenderFI)
+        {
+            Events.Add("data from " + (FUNCTIONINTERFACES)SenderFI);
+            Received.Add(arrayData);
+        }
+    }
+}
