@@ -37,6 +37,9 @@ namespace Brimeto.Snp.Stubs
             var table = (Hashtable)typeof(ExtensibleClassFactory).GetField("hashtable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             table[typeof(SNPMasterClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpService()));
             table[typeof(SNPSlaveClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpService()));
+            foreach (var linkLayerClass in LinkLayerClasses)
+                table[linkLayerClass.Key] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpLinkLayer(linkLayerClass.Value)));
+            table[typeof(LogLinkLayerTraficClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpLogging(true)));
         }
 
         internal static List<SnpDevicePortInfo> DevicesOf(LINKLAYERTYPES linkLayer)

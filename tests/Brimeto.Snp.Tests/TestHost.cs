@@ -25,7 +25,7 @@ namespace Brimeto.Snp.Tests
     }
 
     [ComVisible(true)]
-    public class Recorder : ISNPCallback, ISNPResponseCallback, IFICallback
+    public class Recorder : ISNPCallback, ISNPResponseCallback, IFICallback, ILinkNodeCallback, ILogCallback
     {
         public readonly List<string> Events = new List<string>();
         public readonly List<byte[]> Received = new List<byte[]>();
@@ -39,5 +39,19 @@ namespace Brimeto.Snp.Tests
             Events.Add("data from " + (FUNCTIONINTERFACES)SenderFI);
             Received.Add(arrayData);
         }
+
+        public void DataReceivedEvent(int nLength, byte[] arrayData) => Received.Add(arrayData);
+        public void DataEvent(int SNPPackageLen, byte[] ppSNPPackage, DATADIRECTION direction, string nodeName) => Events.Add(direction + " " + nodeName + " " + BitConverter.ToString(ppSNPPackage));
+    }
+
+    [ComVisible(true)]
+    public class SnpLogRecorder : ICalrivoSnpLogCallback
+    {
+        public readonly List<string> Events = new List<string>();
+
+        public void LogEvent(LINKLAYERTYPES eLinkLayer, string sNodeName, DATADIRECTION eDirection, int nLength, byte[] pData) => Events.Add(eLinkLayer + " " + eDirection + " " + sNodeName + " " + BitConverter.ToString(pData));
+        public void ForceClose(int nCookie) { }
+        public void ClientPing() { }
+        public int QueryAppId() => 0;
     }
 }
