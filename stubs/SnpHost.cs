@@ -39,6 +39,8 @@ namespace Brimeto.Snp.Stubs
             table[typeof(SNPSlaveClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpService()));
             foreach (var linkLayerClass in LinkLayerClasses)
                 table[linkLayerClass.Key] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpLinkLayer(linkLayerClass.Value)));
+            table[typeof(CalrivoSnpConfigAccessClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpConfigAccess()));
+            table[typeof(CalrivoSnpVersionClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpVersion()));
             table[typeof(LogLinkLayerTraficClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpLogging(true)));
         }
 

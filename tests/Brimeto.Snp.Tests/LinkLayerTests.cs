@@ -9,6 +9,8 @@ namespace Brimeto.Snp.Tests
 {
     public class LinkLayerTests
     {
+        public LinkLayerTests() => Stubs.SnpHost.Register();
+
         static Guid riid = typeof(ILinkNodeCallback).GUID;
 
         static int OpenNode(ILinkLayer layer, Recorder callback, string node, object nodeCallback = null)

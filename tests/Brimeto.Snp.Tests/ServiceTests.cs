@@ -7,6 +7,8 @@ namespace Brimeto.Snp.Tests
 {
     public class ServiceTests
     {
+        public ServiceTests() => Stubs.SnpHost.Register();
+
         static readonly Guid CallbackId = typeof(ISNPCallback).GUID;
 
         static SNPMaster RegisteredMaster(Recorder app, out int appId)
@@ -102,7 +104,6 @@ namespace Brimeto.Snp.Tests
         [Fact]
         public void MasterListsSupportedLinkLayersAndKeepsConfiguration()
         {
-            Stubs.SnpHost.Register();
             var master = new SNPMasterClass();
             master.ListSupportedLinklayers(out uint count, out IntPtr descs);
             var layers = IntPtrMarshal.StructsFromIntPtr<CalrivoSnpLinklayerDesc>(descs, (int)count);

@@ -14,7 +14,6 @@ namespace Brimeto.Snp.Tests
     {
         public static void Devices(LINKLAYERTYPES linkLayer, params string[] ports)
         {
-            SnpHost.Register();
             SnpHost.Devices[linkLayer] = ports.Select(port => new SnpDevicePortInfo { sPort = port, sDevicePath = @"\\.\" + port, sDescription = port + " device" }).ToList();
         }
 
