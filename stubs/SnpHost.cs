@@ -35,13 +35,14 @@ namespace Brimeto.Snp.Stubs
         public static void Register()
         {
             var table = (Hashtable)typeof(ExtensibleClassFactory).GetField("hashtable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            table[typeof(SNPMasterClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpService()));
-            table[typeof(SNPSlaveClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpService()));
+            void Put(Type coclass, Func<object> create) => table[coclass] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(create()));
+            Put(typeof(SNPMasterClass), () => new SnpService());
+            Put(typeof(SNPSlaveClass), () => new SnpService());
             foreach (var linkLayerClass in LinkLayerClasses)
-                table[linkLayerClass.Key] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpLinkLayer(linkLayerClass.Value)));
-            table[typeof(CalrivoSnpConfigAccessClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpConfigAccess()));
-            table[typeof(CalrivoSnpVersionClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpVersion()));
-            table[typeof(LogLinkLayerTraficClass)] = (ObjectCreationDelegate)(outer => Marshal.GetIUnknownForObject(new SnpLogging(true)));
+                Put(linkLayerClass.Key, () => new SnpLinkLayer(linkLayerClass.Value));
+            Put(typeof(CalrivoSnpConfigAccessClass), () => new SnpConfigAccess());
+            Put(typeof(CalrivoSnpVersionClass), () => new SnpVersion());
+            Put(typeof(LogLinkLayerTraficClass), () => new SnpLogging(true));
         }
 
         internal static List<SnpDevicePortInfo> DevicesOf(LINKLAYERTYPES linkLayer)

@@ -24,7 +24,7 @@ namespace Brimeto.Snp.Stubs
 
         readonly Dictionary<int, object> applications = new Dictionary<int, object>();
         readonly List<LINKLAYERTYPES> enabled = new List<LINKLAYERTYPES>();
-        readonly List<string> openNodes = new List<string>();
+        readonly List<(LINKLAYERTYPES, string)> openNodes = new List<(LINKLAYERTYPES, string)>();
         readonly List<FunctionInterface> functionInterfaces = new List<FunctionInterface>();
         readonly Dictionary<LINKLAYERTYPES, byte[]> configurations = new Dictionary<LINKLAYERTYPES, byte[]>();
         int nextAppId = 1;
@@ -119,29 +119,29 @@ namespace Brimeto.Snp.Stubs
                 Error(ERROREVENTS.MASTER_FAILED_TO_OPEN_NODE, node);
                 throw Fail(RETURN_CODES.E_NODE_NOT_FOUND, "no node " + node);
             }
-            if (openNodes.Contains(linkLayer + ":" + node))
+            if (openNodes.Contains((linkLayer, node)))
                 throw Fail(RETURN_CODES.E_NODE_ALREADY_OPEN, node + " already open");
-            openNodes.Add(linkLayer + ":" + node);
+            openNodes.Add((linkLayer, node));
             Notify(NOTIFICATIONEVENTS.SNP_N_NODE_FOUND, node);
         }
 
         public void CloseNode(LINKLAYERTYPES linkLayer, string node)
         {
-            if (!openNodes.Remove(linkLayer + ":" + node))
+            if (!openNodes.Remove((linkLayer, node)))
                 throw Fail(RETURN_CODES.E_NODE_IS_NOT_OPEN, node + " is not open");
             Notify(NOTIFICATIONEVENTS.SNP_N_NODE_REMOVED, node);
         }
 
         public void SetActiveNetwork(LINKLAYERTYPES llType, string node)
         {
-            if (!openNodes.Contains(llType + ":" + node))
+            if (!openNodes.Contains((llType, node)))
                 throw Fail(RETURN_CODES.E_NODE_IS_NOT_OPEN, node + " is not open");
         }
 
         public void EnumerateNetworks()
         {
-            foreach (var node in openNodes.ToList())
-                Notify(NOTIFICATIONEVENTS.SNP_N_NODE_FOUND, node.Substring(node.IndexOf(':') + 1));
+            foreach (var (_, node) in openNodes.ToList())
+                Notify(NOTIFICATIONEVENTS.SNP_N_NODE_FOUND, node);
         }
 
         public void RegisterFI(ref Guid riid, object ppvObject, FUNCTIONINTERFACES newFI, int serialNumber)
