@@ -318,11 +318,10 @@ namespace Brimeto.Snp
 		public virtual extern void ListAvailNodes(out int nofNodes, [MarshalAs(UnmanagedType.BStr)] out string driverNodes);
 
 		/// <summary>
-		/// The returned array is sized from the parameter at index 0. nCount is reported
-		/// separately.
+		/// The returned array is sized from nCount, the parameter at index 2.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void ListPortAttributes([In] int nFlags, [MarshalAs(UnmanagedType.LPWStr)][In] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 0)] out SnpPortAttributeInfo[] arrayPortInfo);
+		public virtual extern void ListPortAttributes([In] int nFlags, [MarshalAs(UnmanagedType.LPWStr)][In] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 2)] out SnpPortAttributeInfo[] arrayPortInfo);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void ReleaseNodeRef([In] int NodeHandle);

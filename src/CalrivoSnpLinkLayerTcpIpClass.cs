@@ -158,7 +158,7 @@ namespace Brimeto.Snp {
         /// <param name="nCount">[out] int nCount</param>
         /// <param name="arrayPortInfo">[out, MarshalAs(UnmanagedType.LPArray)] SnpPortAttributeInfo[] arrayPortInfo</param>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void ListPortAttributes([In()] int nFlags, [In()] [MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.LPStruct, SizeParamIndex=0)] out Brimeto.Snp.SnpPortAttributeInfo[] arrayPortInfo);
+        public virtual extern void ListPortAttributes([In()] int nFlags, [In()] [MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.LPStruct, SizeParamIndex=2)] out Brimeto.Snp.SnpPortAttributeInfo[] arrayPortInfo);
         
         /// <summary>
         /// Sub ReleaseNodeRef

@@ -19,7 +19,7 @@ namespace Brimeto.Snp
 		void SetPortAttribute([In] int nFlags, [In][MarshalAs(UnmanagedType.LPWStr)] string sPortName, [In][MarshalAs(UnmanagedType.LPWStr)] string sAttribute, [In] int nValueType, [In][MarshalAs(UnmanagedType.Struct)] object vValue);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void ListPortAttributes([In] int nFlags, [In][MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 0)] out SnpPortAttributeInfo[] arrayPortInfo);
+		void ListPortAttributes([In] int nFlags, [In][MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 2)] out SnpPortAttributeInfo[] arrayPortInfo);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void SetPortDefaults([In] int nFlags, [In][MarshalAs(UnmanagedType.LPWStr)] string sPortName, [In] bool bCleanAll);

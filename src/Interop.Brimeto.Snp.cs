@@ -65,7 +65,7 @@ namespace Brimeto.Snp
         public virtual extern void ListAvailNodes(out int nofNodes, [MarshalAs(UnmanagedType.BStr)] out string driverNodes);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void ListPortAttributes([In] int nFlags, [In, MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 0)] out Brimeto.Snp.SnpPortAttributeInfo[] arrayPortInfo);
+        public virtual extern void ListPortAttributes([In] int nFlags, [In, MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 2)] out Brimeto.Snp.SnpPortAttributeInfo[] arrayPortInfo);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ReleaseNodeRef([In] int NodeHandle);
@@ -149,7 +149,7 @@ namespace Brimeto.Snp
         public virtual extern void ListAvailNodes(out int nofNodes, [MarshalAs(UnmanagedType.BStr)] out string driverNodes);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void ListPortAttributes([In] int nFlags, [In, MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 0)] out Brimeto.Snp.SnpPortAttributeInfo[] arrayPortInfo);
+        public virtual extern void ListPortAttributes([In] int nFlags, [In, MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 2)] out Brimeto.Snp.SnpPortAttributeInfo[] arrayPortInfo);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ReleaseNodeRef([In] int NodeHandle);

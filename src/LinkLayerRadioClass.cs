@@ -69,7 +69,7 @@ namespace Brimeto.Snp
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ListAvailNodes(out int nofNodes, [MarshalAs(UnmanagedType.BStr)] out string driverNodes);
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void ListPortAttributes([In] int nFlags, [In][MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 0)] out SnpPortAttributeInfo[] arrayPortInfo);
+        public virtual extern void ListPortAttributes([In] int nFlags, [In][MarshalAs(UnmanagedType.LPWStr)] string sPortName, out int nCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeParamIndex = 2)] out SnpPortAttributeInfo[] arrayPortInfo);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ReleaseNodeRef([In] int NodeHandle);
         [MethodImpl(MethodImplOptions.InternalCall)]
