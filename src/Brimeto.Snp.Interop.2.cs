@@ -39,11 +39,11 @@ namespace Brimeto.Snp
 		public virtual extern void GetEnabledLinkLayers([MarshalAs(UnmanagedType.BStr)] out string enabledLinkLayers);
 
 		/// <summary>
-		/// cfg is marshaled in both directions with no size link. Allocate it with at least cfgSize
-		/// bytes before the call.
+		/// cfg is marshaled in both directions, its length taken from cfgSize. Allocate it with at
+		/// least cfgSize bytes before the call.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int cfgSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1)] ref byte[] cfg);
+		public virtual extern void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int cfgSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1, SizeParamIndex = 1)] byte[] cfg);
 
 		/// <summary>
 		/// The ICalrivoSnpSlave_ members implement the second interface separately from the same-named
@@ -77,7 +77,7 @@ namespace Brimeto.Snp
 		/// The same in/out buffer rule applies: pConfig needs at least nConfigSize bytes.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void ICalrivoSnpSlave_GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int nConfigSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1)] ref byte[] pConfig);
+		public virtual extern void ICalrivoSnpSlave_GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int nConfigSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1, SizeParamIndex = 1)] byte[] pConfig);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void ICalrivoSnpSlave_OpenNode([In] LINKLAYERTYPES linkLayer, [MarshalAs(UnmanagedType.BStr)][In] string node);

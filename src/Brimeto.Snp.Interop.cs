@@ -181,12 +181,11 @@ namespace Brimeto.Snp
         void EnableLinkLayerAsync([In] LINKLAYERTYPES llType);
         
         /// <summary>
-        /// No SizeParamIndex is given and the array is passed by ref, so cfgSize is the only length
-        /// the service receives; the array must be allocated with at least cfgSize bytes before the
-        /// call.
+        /// SizeParamIndex = 1 takes the length of cfg from cfgSize, so the array must be allocated
+        /// with at least cfgSize bytes before the call; the service fills it in place.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int cfgSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1)] ref byte[] cfg);
+        void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int cfgSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1, SizeParamIndex = 1)] byte[] cfg);
     }
 
     /// <summary>
@@ -224,7 +223,7 @@ namespace Brimeto.Snp
         /// least nConfigSize bytes.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int nConfigSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1)] ref byte[] pConfig);
+        void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int nConfigSize, [In][Out][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1, SizeParamIndex = 1)] byte[] pConfig);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int nConfigSize, [In][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U1, SizeParamIndex = 1)] byte[] pConfig);

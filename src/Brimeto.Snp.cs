@@ -34,12 +34,11 @@ namespace Brimeto.Snp
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void GetFINodeName([In] int FI, [In] int FISerial, [MarshalAs(UnmanagedType.BStr)] out string nodeName);
         /// <summary>
-        /// Unlike SetLinkLayerConfiguration there is no SizeParamIndex here, so the array is passed
-        /// by reference and its length on return is decided by the marshaller, not by nConfigSize;
-        /// allocate pConfig before the call.
+        /// As in SetLinkLayerConfiguration, SizeParamIndex=1 takes the length of pConfig from
+        /// nConfigSize; allocate pConfig with at least nConfigSize bytes before the call.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int nConfigSize, [In, MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.U1), Out] ref byte[] pConfig);
+        public virtual extern void GetLinkLayerConfiguration([In] LINKLAYERTYPES LinkType, [In] int nConfigSize, [In, MarshalAs(UnmanagedType.LPArray, ArraySubType=UnmanagedType.U1, SizeParamIndex=1), Out] byte[] pConfig);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void GetMasterStatus(out MASTER_STATUS status);
         /// <summary>

@@ -259,7 +259,7 @@ namespace Brimeto.Snp.Stubs
             configurations[LinkType] = cfg.Take(cfgSize).ToArray();
         }
 
-        public void GetLinkLayerConfiguration(LINKLAYERTYPES LinkType, int cfgSize, ref byte[] cfg)
+        public void GetLinkLayerConfiguration(LINKLAYERTYPES LinkType, int cfgSize, byte[] cfg)
         {
             if (configurations.TryGetValue(LinkType, out var stored))
                 Array.Copy(stored, cfg, Math.Min(Math.Min(cfgSize, stored.Length), cfg.Length));

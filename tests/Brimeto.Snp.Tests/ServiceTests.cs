@@ -116,6 +116,9 @@ namespace Brimeto.Snp.Tests
             Assert.Equal(typeof(CalrivoSnpLinkLayerDSSClass).GUID, layers[10].guidId);
 
             master.SetLinkLayerConfiguration(LINKLAYERTYPES.ENUM_LL_BT, 2, new byte[] { 9, 8, 7 });
+            var configuration = new byte[3];
+            master.GetLinkLayerConfiguration(LINKLAYERTYPES.ENUM_LL_BT, 3, configuration);
+            Assert.Equal(new byte[] { 9, 8, 0 }, configuration);
         }
 
         [Fact]
@@ -130,6 +133,10 @@ namespace Brimeto.Snp.Tests
             slave.EnableLinkLayerAsync(LINKLAYERTYPES.ENUM_LL_RS232);
             slave.OpenNode(LINKLAYERTYPES.ENUM_LL_RS232, "COM3");
             slave.SetActiveNetwork(LINKLAYERTYPES.ENUM_LL_RS232, "COM3");
+            slave.SetLinkLayerConfiguration(LINKLAYERTYPES.ENUM_LL_RS232, 2, new byte[] { 4, 5 });
+            var configuration = new byte[2];
+            slave.GetLinkLayerConfiguration(LINKLAYERTYPES.ENUM_LL_RS232, 2, configuration);
+            Assert.Equal(new byte[] { 4, 5 }, configuration);
 
             Guid fiId = typeof(IFICallback).GUID;
             slave.RegisterFI(ref fiId, im, FUNCTIONINTERFACES.ENUM_FI_IM, 2);
