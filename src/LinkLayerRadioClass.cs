@@ -11,7 +11,7 @@ namespace Brimeto.Snp
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("4A8F82BE-99FD-415B-8407-6A631495D020")]
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComConversionLoss]
     [ComImport]
     public class LinkLayerRadioClass : LinkLayerRadio, ILinkLayerRadio, ILinkLayer, ILogLinkLayerTrafic, ICalrivoSnpPortAttributes, ICalrivoSnpPortSettings

@@ -8,7 +8,7 @@ namespace Brimeto.Snp
     /// COM-imported coclass for the SLIP USBD link layer. It adds read block size control to
     /// traffic logging.
     /// </summary>
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("4D405EAE-6715-4072-8EAF-489478E15C3A")]
     [ComImport]

@@ -9,7 +9,7 @@ namespace Brimeto.Snp
     /// name to a USB ID.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("CD90E493-8362-4AD7-BDE3-E4C0543649A9")]
     [ComImport]
     public class LinkLayerUSBHClass : LinkLayerUSBH, ILinkLayerUSBH, ILogLinkLayerTrafic
