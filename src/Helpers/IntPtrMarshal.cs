@@ -166,7 +166,7 @@ namespace Brimeto.Snp.Helpers
                     int nOff = Marshal.SizeOf(arrayTarget[i]);
                     // If any step throws, the exception is swallowed and item is not advanced, so
                     // later slots retry the same address.
-                    item = (IntPtr)((long)(IntPtr)item + nOff);
+                    item = (IntPtr)((long)item + nOff);
                 }
                 catch (Exception) { }
             }
